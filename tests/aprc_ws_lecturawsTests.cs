@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -17,7 +18,8 @@ public class aprc_ws_lecturawsTests
 		return port;
 	}
 
-	// Answers one request with the reply and hands back its method, content type and body.
+	// Answers one request with the reply and hands back its method, content type and body;
+	// fails with a TimeoutException when no request comes within 10 seconds.
 	static Task<string[]> Listen(string url, string reply)
 	{
 		HttpListener listener = new HttpListener();
@@ -30,7 +32,7 @@ public class aprc_ws_lecturawsTests
 			call.Response.Close(Encoding.UTF8.GetBytes(reply), true);
 			listener.Stop();
 			return new[] { call.Request.HttpMethod, call.Request.ContentType, body };
-		});
+		}).WaitAsync(TimeSpan.FromSeconds(10));
 	}
 
 	[Fact]
@@ -66,7 +68,6 @@ public class aprc_ws_lecturawsTests
 		string url = "http://127.0.0.1:" + FreePort() + "/";
 		Task<string[]> received = Listen(url, "");
 		new aprc_ws_lecturaws().executeSubmit("{\"id\":2}", url, out string result, out string error);
-		Assert.Same(received, await Task.WhenAny(received, Task.Delay(10000)));
 		Assert.Equal("{\"id\":2}", (await received)[2]);
 	}
 }

@@ -103,9 +103,8 @@ namespace GeneXus.Programs
 			}
 			catch (Exception e)
 			{
-				// Any exception lands in Gx_result as its message while Gx_error keeps its prior
-				// value, so callers must check both outputs.
-				Gx_result = e.Message;
+				// Any exception comes back as its message in Gx_error.
+				Gx_error = e.Message;
 			}
 			// Runs on success, on the blank-address path and after a caught exception alike.
 			cleanup();

@@ -143,7 +143,6 @@ namespace GeneXus.Programs
 		private string Gx_error ;
 		private string Gx_result ;
 		private string AV8ws ;
-		private string aP2_Gx_result ;
 		private string aP3_Gx_error ;
 	}
 

@@ -130,8 +130,6 @@ namespace GeneXus.Programs
 		{
 			AV10httpClient = new GeneXus.Http.Client.GxHttpClient( context);
 			Gx_Resultado = new SdtGx_Resultado(context);
-			AV17Pgmname = "";
-			AV17Pgmname = "APrc_ws_lecturaWS";
 			AV17Pgmname = "APrc_ws_lecturaWS";
 			context.Gx_err = 0;
 		}

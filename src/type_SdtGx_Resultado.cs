@@ -1,4 +1,3 @@
-using System;
 using GeneXus.Application;
 
 namespace GeneXus.Programs
